@@ -202,9 +202,10 @@ public class GameController : MonoBehaviour
     {
         if (estadodejuego == GameState.Play)
         {
-            // The counter is cleared while playing, so the next scene always opens on its first
-            // line.
+            // The counter and the cue flag are cleared while playing, so the next scene always
+            // opens on its first line, with its cue.
             contadorDialogo = 0;
+            reproaudio = false;
 
             // The countdown only decreases while it is positive. The last step takes it below
             // zero, and the check that follows relies on that to leave Play.
@@ -231,9 +232,8 @@ public class GameController : MonoBehaviour
             }
             // "f0" rounds to whole seconds. For example, 12.6 shows as 13.
             txt_tempo.GetComponent<Text>().text = cuentaregresiva.ToString("f0");
-            // The bar width is the remaining seconds divided by 120. At the start (190) it is
-            // about 1.58, and it reaches 1 at 120 seconds left.
-            Btempo.transform.localScale = new Vector3(cuentaregresiva / 120, 1, 1);
+            // The bar width is the remaining seconds divided by 190, so it is full (1) at the start.
+            Btempo.transform.localScale = new Vector3(cuentaregresiva / 190, 1, 1);
 
         }
 
@@ -722,8 +722,8 @@ public class GameController : MonoBehaviour
 
                     case 0:
                         // dialogo runs every frame on line 0, so this flag keeps the cue from
-                        // playing again each frame. It is set only in this method and cleared only
-                        // in Start.
+                        // playing again each frame. It is set only in this method and cleared in
+                        // Start and while playing.
                         if (!reproaudio)
                         {
                             sonido.PlayOneShot(sonidosfx[2]);

@@ -33,10 +33,9 @@ public class JugadorController : MonoBehaviour
         HCam = Input.GetAxis("Mouse X");
         VCam = Input.GetAxis("Mouse Y");
         // Yaw turns the whole player body so walking follows the view; pitch only tilts the
-        // camera. Mouse X is scaled by velVerCam and Mouse Y by velHorCam, so each field drives
-        // the other axis.
-        transform.Rotate(0,HCam*velVerCam,0);
-        camara.transform.Rotate(-VCam*velHorCam,0,0);
+        // camera. Mouse X is scaled by velHorCam and Mouse Y by velVerCam.
+        transform.Rotate(0,HCam*velHorCam,0);
+        camara.transform.Rotate(-VCam*velVerCam,0,0);
     }
     /// <summary>
     /// Steps are per frame with no deltaTime, so speed depends on frame rate; opposite keys cancel

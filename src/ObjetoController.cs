@@ -23,8 +23,8 @@ public class ObjetoController : MonoBehaviour
        if(facing){
             // Aims at a point 0.5 units above the player's origin, about eye height.
             Vector3 direction = new Vector3(transform.position.x - jugador.transform.position.x,transform.position.y-(jugador.transform.position.y+0.5f),transform.position.z - jugador.transform.position.z);
-            // Negating the direction turns the front of the sprite toward the player.
-            transform.forward = -direction;
+            // Pointing away from the player turns the front of the sprite toward the player.
+            transform.forward = direction;
        }
        // White means solved and black means unsolved, repainted every frame while the flag is set.
        if(GameController.romperobjetos){

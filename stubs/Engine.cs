@@ -251,7 +251,7 @@ namespace UnityEngine
                 var text = child.GetComponent<UI.Text>();
                 float width = child.localScale.x;
                 output.WriteLine(indent + child.gameObject.name + (text != null ? $" \"{text.text}\"" : "")
-                    + (width != 1 ? FormattableString.Invariant($" width {width:0.00}") : ""));
+                    + (width != 1 ? " width " + Vector3.Show(width) : ""));
                 Interface(child, indent + "  ");
             }
         }

@@ -126,7 +126,6 @@ namespace UnityEngine
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-        public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 
         public static Vector3 Cross(Vector3 a, Vector3 b) =>
@@ -137,7 +136,7 @@ namespace UnityEngine
         // Two decimals, with no minus sign on what rounds to zero.
         public override string ToString() => $"({Show(x)}, {Show(y)}, {Show(z)})";
 
-        static string Show(float value) => value.ToString("0.00;-0.00;0.00", CultureInfo.InvariantCulture);
+        internal static string Show(float value) => value.ToString("0.00;-0.00;0.00", CultureInfo.InvariantCulture);
     }
 
     // A rotation, kept as the images of the three unit axes (the columns of its matrix).
