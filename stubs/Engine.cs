@@ -18,7 +18,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float frameTime = 1f / 60;
+        internal const float frameTime = 1f / 60;
         public static TextWriter output = Console.Out;
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         internal static List<GameObject> objects = new List<GameObject>();
@@ -32,7 +32,7 @@ namespace UnityEngine
 
         public static void RegisterScene(string name, Action build) => scenes[name] = build;
 
-        public static void Report(string line) => output.WriteLine("> " + line);
+        internal static void Report(string line) => output.WriteLine("> " + line);
 
         // Loads the first scene and shows it.
         public static void Start(string scene)
