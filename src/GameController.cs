@@ -256,9 +256,9 @@ public class GameController : MonoBehaviour
 
     private void ActivarTrivia()
     {
-        // The click opens trivia only after scene one has enabled romperobjetos and while an
-        // object is in reach. The question variant is drawn again each time.
-        if (Input.GetMouseButtonDown(0) && interactuarActivo && romperobjetos)
+        // The click opens trivia only in Play, after scene one has enabled romperobjetos and while
+        // an object is in reach. The question variant is drawn again each time.
+        if (Input.GetMouseButtonDown(0) && interactuarActivo && romperobjetos && estadodejuego == GameState.Play)
         {
             sonido.PlayOneShot(sonidosfx[2]);
             numpregunta = Random.Range(0, 2);

@@ -123,7 +123,8 @@ public class Trabajos : Partida
     {
         TerminarEscenaUno();
         Superar(6);
-        string final = Jugar("wait 170");
+        // The player stands at an object when the countdown ends: the clicks still move the ending on.
+        string final = Jugar("hold W 1", "wait 170");
         Assert.Contains("> sound: apertura", final);
         Assert.Contains("> sound: final", final);
         Assert.Null(GameObject.FindGameObjectWithTag("musica"));
