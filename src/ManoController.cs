@@ -31,10 +31,9 @@ public class ManoController : MonoBehaviour
         switch(other.gameObject.tag)
             {
                 case "objeto":
-                    GameObject objeto = other.gameObject;
                     // Trivia is given the object's number before the interaction and trivia flags
                     // are set.
-                    controlador.GetComponent<GameController>().Trivia(other.gameObject.GetComponent<ObjetoController>().getnumeroObjeto(),objeto);
+                    controlador.GetComponent<GameController>().Trivia(other.gameObject.GetComponent<ObjetoController>().getnumeroObjeto(),other.gameObject);
                     controlador.GetComponent<GameController>().SetInteractuarActivo(true);
                     controlador.GetComponent<GameController>().SetEmpezarTrivia(true);
                     break;
