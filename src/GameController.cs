@@ -211,7 +211,7 @@ public class GameController : MonoBehaviour
             // zero, and the check that follows relies on that to leave Play.
             if (cuentaregresiva > 0)
             {
-                cuentaregresiva -= 1 * Time.deltaTime;
+                cuentaregresiva -= Time.deltaTime;
             }
 
             if (cuentaregresiva < 0)
